@@ -1,0 +1,14 @@
+namespace PrinoVo
+{
+    /// <summary>
+    /// Product, licence count and whether the call is an activation.
+    /// </summary>
+    internal interface IWebServiceC1Dependency
+    {
+        bool ActivationMode { get; set; }
+
+        int CzechProdId { get; set; }
+
+        int LicencesCnt { get; set; }
+    }//end interface
+}//end namespace

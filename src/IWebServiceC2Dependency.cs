@@ -1,0 +1,14 @@
+namespace PrinoVo
+{
+    /// <summary>
+    /// Key and customer verification data sent with a request.
+    /// </summary>
+    internal interface IWebServiceC2Dependency
+    {
+        string Key { get; set; }
+
+        string CustomerId { get; set; }
+
+        int VerifyKey { get; set; }
+    }//end interface
+}//end namespace
