@@ -282,13 +282,13 @@ namespace PrinoVo
                     }
                     else
                     {
-                        CActivKey_Old lickey = new CActivKey_Old();
-                        lickey.Decode(sLicKey);
+                        CActivKey_Old lickeyOld = new CActivKey_Old();
+                        lickeyOld.Decode(sLicKey);
 
-                        iLicNum = lickey.LicenceNum;
-                        iVerNum = lickey.VerNum;
+                        iLicNum = lickeyOld.LicenceNum;
+                        iVerNum = lickeyOld.VerNum;
                         cVerChar = 'O';
-                        sExpireDate = lickey.LicenceDate.ToString("dd.MM.yyyy");
+                        sExpireDate = lickeyOld.LicenceDate.ToString("dd.MM.yyyy");
                         return true;
                     }
                 }

@@ -110,7 +110,8 @@ namespace PrinoVo
 
 		// IWebServiceProxyDependency members
 
-		public bool m_bUseProxy = false;
+		// Starts from the saved setting, which the proxy box on the internet page also writes.
+		public bool m_bUseProxy = PrinoVo.Properties.Settings.Default.UseProxy;
 
 		public bool UseProxy
 		{
@@ -381,13 +382,15 @@ namespace PrinoVo
                 }
 
                 // With no test days left, the test option is hidden and internet becomes the
-                // default choice.
+                // default choice, or telephone where internet is switched off.
                 if (nTestDays <= 0)
                 {
 
                     m_frmPanelMain.rbTest.Visible = false;
 
-                    m_frmPanelMain.rbInternet.Checked = true;
+                    m_frmPanelMain.rbInternet.Checked = m_bAllowInet;
+
+                    m_frmPanelMain.rbPhone.Checked = !m_bAllowInet;
 
                 }
                 m_frmPanelMain.rbTest.Text = String.Format(Constants.GUI_TEXTs.TESTACTIVATION_PERIOD, nTestDays);
@@ -1091,7 +1094,8 @@ namespace PrinoVo
 
 					#region Inet pressed
 
-					// Branches on the field m_bUseProxy, not on the persisted UseProxy setting.
+					// Branches on the field m_bUseProxy, which the proxy box keeps equal to the saved UseProxy
+					// setting that WebServiceManager reads.
 					if (m_bUseProxy)
 
 					{

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using PrinoVo.Constants;
+using static PrinoVo.Constants;
 
 namespace PrinoVo
 {

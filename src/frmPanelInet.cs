@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using PrinoVo.Constants;
+using static PrinoVo.Constants;
 
 namespace PrinoVo
 {
@@ -212,6 +212,7 @@ namespace PrinoVo
         private void cbProxy_CheckedChanged(object sender, EventArgs e)
         {
             m_mainForm.m_bUseProxy = cbProxy.Checked;
+            m_mainForm.UseProxy = cbProxy.Checked;
         }
 
 	}
