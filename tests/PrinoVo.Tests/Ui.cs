@@ -12,7 +12,7 @@ namespace PrinoVo.Tests
     /// Works the modal windows of a call as a person would: a timer on the calling thread takes
     /// one step at a time on the top window, once the step finds what it needs there. A step
     /// that opens another modal window leaves the next steps to run inside it. Message boxes that
-    /// steps close are kept in Messages; after a minute everything is closed and the test fails.
+    /// steps close are kept in Messages; after half a minute everything is closed and the test fails.
     /// </summary>
     internal sealed class Ui : IDisposable
     {
@@ -30,7 +30,7 @@ namespace PrinoVo.Tests
         private bool m_bTimedOut;
         private bool m_bPending;
 
-        public Ui(params Step[] steps) : this(60, steps)
+        public Ui(params Step[] steps) : this(30, steps)
         {
         }
 
