@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using PrinoVo.Stubs;
 using Xunit;
@@ -28,15 +26,6 @@ namespace PrinoVo.Tests
         public void Dispose()
         {
             m_server.Stop();
-        }
-
-        private static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int nPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return nPort;
         }
 
         private static Ui.Step[] MainPage()

@@ -36,6 +36,15 @@ namespace PrinoVo.Tests
             Properties.Settings.Default.Reset();
         }
 
+        protected static int FreePort()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int nPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return nPort;
+        }
+
         protected static CActivationControll SetUpProduct()
         {
             CActivationControll activation = new CActivationControll();
