@@ -34,6 +34,7 @@ namespace PrinoVo.Tests
             Registry.LocalMachine.DeleteSubKeyTree(@"Software\TORDEREL", false);
             Registry.LocalMachine.DeleteSubKeyTree(@"Software\DATEVeG", false);
             Properties.Settings.Default.Reset();
+            Utility.m_Constants.InitTexts();
         }
 
         protected static int FreePort()

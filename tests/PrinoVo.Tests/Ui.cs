@@ -175,6 +175,37 @@ namespace PrinoVo.Tests
         }
 
         /// <summary>
+        /// Types a file name into the save dialog and saves.
+        /// </summary>
+        public static Step SaveAs(string sPath)
+        {
+            return new Step
+            {
+                Ready = f => f.Text == "Save As",
+                Act = (f, ui) =>
+                {
+                    f.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).First().Text = sPath;
+                    f.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }
+            };
+        }
+
+        /// <summary>
+        /// OK in the print dialog, with the default printer.
+        /// </summary>
+        public static Step Print
+        {
+            get
+            {
+                return new Step
+                {
+                    Ready = f => f.Text == "Print",
+                    Act = (f, ui) => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()
+                };
+            }
+        }
+
+        /// <summary>
         /// Closes the message box on top with its first button; its text goes to Messages.
         /// </summary>
         public static Step Message
