@@ -11,7 +11,6 @@ namespace PrinoVo.Tests
     /// </summary>
     public class ActivationControlTests : TestBase
     {
-        private const ulong FirstCheckNum = 1073741823;
 
         [Fact]
         public void ProductSetUp_RecordsProductAndServerAddress()

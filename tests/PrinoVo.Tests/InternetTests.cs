@@ -11,7 +11,6 @@ namespace PrinoVo.Tests
     /// </summary>
     public class InternetTests : TestBase, IDisposable
     {
-        private const ulong FirstCheckNum = 1073741823;
         private readonly int m_nPort = FreePort();
         private readonly ActivationServer m_server;
         private readonly CActivationControll m_activation;
@@ -33,21 +32,13 @@ namespace PrinoVo.Tests
             return new[] { Ui.Type("txtMainCustNum", "12345"), Ui.Type("txtMainVerifyKey", "678"), Ui.Next };
         }
 
-        private static Ui.Step[] Steps(params object[] steps)
-        {
-            System.Collections.Generic.List<Ui.Step> list = new System.Collections.Generic.List<Ui.Step>();
-            foreach (object step in steps)
-                list.AddRange(step as Ui.Step[] ?? new[] { (Ui.Step)step });
-            return list.ToArray();
-        }
-
         [Fact]
         public void Activation_ServerRefuses_ShowsItsAnswer_AndStaysOnInternetPage()
         {
             m_activation.SetServerURL("http://127.0.0.1:" + m_nPort + "/PrinoVoWS/ActivationWS.asmx");
             string sCustomer = null, sRegKey = null;
             bool bStayed = false;
-            using (Ui ui = new Ui(Steps(MainPage(),
+            using (Ui ui = new Ui(Ui.Steps(MainPage(),
                 Ui.Do("txtRegKey", f => { sCustomer = Ui.Find<Label>(f, "txtCustNum").Text; sRegKey = Ui.Find<Label>(f, "txtRegKey").Text; }),
                 Ui.Next, Ui.Message,
                 Ui.Do("txtRegKey", f => bStayed = true), Ui.Cancel)))
@@ -65,7 +56,7 @@ namespace PrinoVo.Tests
         {
             m_server.Stop();
             m_activation.SetServerURL("http://127.0.0.1:" + m_nPort + "/PrinoVoWS/ActivationWS.asmx");
-            using (Ui ui = new Ui(Steps(MainPage(), Ui.Next, Ui.Message, Ui.Cancel)))
+            using (Ui ui = new Ui(Ui.Steps(MainPage(), Ui.Next, Ui.Message, Ui.Cancel)))
             {
                 Assert.Equal(0UL, m_activation.CheckStartApp(Component, Version, "", FirstCheckNum));
                 Assert.StartsWith(Constants.GUI_TEXTs.ACTIVATION_EXCEPTION, ui.Messages[0]);
@@ -79,7 +70,7 @@ namespace PrinoVo.Tests
             // Only the proxy, the stand-in, reaches this address.
             m_activation.SetServerURL("http://activation.invalid/PrinoVoWS/ActivationWS.asmx");
             Ui.Step[] port = Array.ConvertAll(m_nPort.ToString().ToCharArray(), c => Ui.Key("m_tbPort", Keys.D0 + (c - '0'), c));
-            using (Ui ui = new Ui(Steps(MainPage(), Ui.Choose("cbProxy"), Ui.Next,
+            using (Ui ui = new Ui(Ui.Steps(MainPage(), Ui.Choose("cbProxy"), Ui.Next,
                 Ui.Type("m_tbProxy", "127.0.0.1"), Ui.Type("m_tbPort", ""), Ui.Key("m_tbPort", Keys.X, 'x'), Ui.Message, port,
                 Ui.Type("m_tbUser", "proxyuser"), Ui.Type("m_tbPw", "secret"), Ui.Next, Ui.Message, Ui.Cancel)))
             {
@@ -90,7 +81,7 @@ namespace PrinoVo.Tests
 
             Properties.Settings.Default.Reload();
             string sHost = null, sPort = null, sUser = null, sPwd = null;
-            using (new Ui(Steps(MainPage(), Ui.Next,
+            using (new Ui(Ui.Steps(MainPage(), Ui.Next,
                 Ui.Do("m_tbProxy", f =>
                 {
                     sHost = Ui.Find<TextBox>(f, "m_tbProxy").Text;
@@ -114,7 +105,7 @@ namespace PrinoVo.Tests
             string sKey = RefusedKey(nHWAdd: 1);
             Utility.WriteLicKey(ProdId, sKey);
             string sInfo = null;
-            using (Ui ui = new Ui(Steps(MainPage(),
+            using (Ui ui = new Ui(Ui.Steps(MainPage(),
                 Ui.Do("lblInetInfo1", f => sInfo = Ui.Find<Label>(f, "lblInetInfo1").Text),
                 Ui.Next, Ui.Message, Ui.Cancel)))
             {

@@ -13,7 +13,6 @@ namespace PrinoVo.Tests
     /// </summary>
     public class PhoneMailTests : TestBase
     {
-        private const ulong FirstCheckNum = 1073741823;
         private const string WrongCode = "ABCDE-FGHIJ-KLMNO-PQRST";
         private readonly CActivationControll m_activation;
         private readonly string m_sDir = Path.Combine(Path.GetTempPath(), "PrinoVo.Tests.Files." + Guid.NewGuid().ToString("N"));
@@ -34,14 +33,6 @@ namespace PrinoVo.Tests
             File.WriteAllText(sPath, "<Settings>\n<OperatorsPhonenumbers>+49 911 123456</OperatorsPhonenumbers>\n"
                 + "<OperatorsWorktime>8-17</OperatorsWorktime>\n<OperatorMails>activation@example.com</OperatorMails>\n" + sElements + "</Settings>\n");
             Registry.LocalMachine.CreateSubKey(@"Software\TORDEREL\LicenceInfos_CZ").SetValue(Constants.WINREG_SETTINGSFILE, sPath);
-        }
-
-        private static Ui.Step[] Steps(params object[] steps)
-        {
-            System.Collections.Generic.List<Ui.Step> list = new System.Collections.Generic.List<Ui.Step>();
-            foreach (object step in steps)
-                list.AddRange(step as Ui.Step[] ?? new[] { (Ui.Step)step });
-            return list.ToArray();
         }
 
         private static string Text(Form f, string sControl)
@@ -104,7 +95,7 @@ namespace PrinoVo.Tests
             string sSaved = Path.Combine(m_sDir, "mail.txt");
             string sInfo = null, sBody = null;
             Ui.Step[] mainPage = { Ui.Choose("rbMail"), Ui.Type("txtMainCustNum", "12345"), Ui.Next };
-            using (Ui ui = new Ui(Steps(mainPage,
+            using (Ui ui = new Ui(Ui.Steps(mainPage,
                 Ui.Do("txtMailBody", f => { sInfo = Text(f, "lblMailInfo1"); sBody = Text(f, "txtMailBody"); }),
                 Ui.Click("btnMailSave"), Ui.SaveAs(sSaved),
                 Ui.Click("btnMailSend"), Ui.Message, Ui.Cancel)))
@@ -120,7 +111,7 @@ namespace PrinoVo.Tests
             Assert.Equal(sBody, File.ReadAllText(sSaved));
 
             string sBodyAgain = null;
-            using (Ui ui = new Ui(Steps(mainPage,
+            using (Ui ui = new Ui(Ui.Steps(mainPage,
                 Ui.Do("txtMailBody", f => sBodyAgain = Text(f, "txtMailBody")), Ui.Next,
                 Ui.Type("txtActivActivKey", WrongCode), Ui.Next, Ui.Message, Ui.Cancel)))
             {
@@ -161,7 +152,7 @@ namespace PrinoVo.Tests
             using (Ui ui = new Ui(Ui.Choose("rbPhone"), Ui.Type("txtMainCustNum", "12345"), Ui.Next, Ui.Next, Ui.Message,
                 Ui.Do("lblInetInfo2", f => bStayed = true), Ui.Cancel))
             {
-                Assert.False(m_activation.ReleaseLicence(Component, Version, ""));
+                Assert.False(m_activation.ReleaseLicence_Internal(ProdId));
                 Assert.Equal(Constants.GUI_TEXTs.ACTIVATION_EXCEPTION_DEA + Constants.GUI_TEXTs.LICENCE_TO_DELETE_IS_MISSING, ui.Messages[0]);
             }
             Assert.True(bStayed);

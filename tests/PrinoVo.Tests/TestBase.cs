@@ -19,6 +19,7 @@ namespace PrinoVo.Tests
         protected const string Version = "9.2";
         protected const int VerNum = 902;
         protected const string ProductName = "Test Product";
+        protected const ulong FirstCheckNum = 1073741823;
 
         static TestBase()
         {
@@ -54,14 +55,14 @@ namespace PrinoVo.Tests
         }
 
         /// <summary>
-        /// The product's own trial: a test key, then the wizard's test option and Exit.
+        /// The product's own trial: a test key (by product ID), then the wizard's test option and Exit.
         /// </summary>
         protected static ulong ActivateTrial(CActivationControll activation, int nDays)
         {
-            activation.InstallTE(Component, VerNum, nDays);
+            activation.InstTL_Internal(ProdId, VerNum, nDays);
             using (Ui ui = new Ui(Ui.Next, Ui.Next))
             {
-                return activation.CheckStartApp(Component, Version, "", 1073741823);
+                return activation.CheckStartApp(Component, Version, "", FirstCheckNum);
             }
         }
 

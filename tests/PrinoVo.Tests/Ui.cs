@@ -43,6 +43,17 @@ namespace PrinoVo.Tests
             m_timer.Start();
         }
 
+        /// <summary>
+        /// Steps and arrays of steps, in order.
+        /// </summary>
+        public static Step[] Steps(params object[] steps)
+        {
+            List<Step> list = new List<Step>();
+            foreach (object step in steps)
+                list.AddRange(step as Step[] ?? new[] { (Step)step });
+            return list.ToArray();
+        }
+
         public static Form Top
         {
             get { return Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible); }
