@@ -50,19 +50,25 @@ namespace PrinoVo.Tests
             Assert.Equal("fr", Properties.Resources.Culture.Name);
 
             WriteSettingsFile("<IActiv>0</IActiv>\n<TActiv>0</TActiv>\n<Lang>de</Lang>\n");
-            m_activation.InstallTE(Component, VerNum, 60);
-            bool bInetVisible = true, bTestVisible = true;
+            bool bInetVisible = true, bPhoneChecked = false, bTestVisible = true;
             string sPhoneInfo = null;
             using (new Ui(
-                Ui.Do("rbPhone", f => { bInetVisible = Ui.Find<RadioButton>(f, "rbInternet").Visible; bTestVisible = Ui.Find<RadioButton>(f, "rbTest").Visible; }),
-                Ui.Choose("rbPhone"), Ui.Type("txtMainCustNum", "12345"), Ui.Next,
+                Ui.Do("rbPhone", f => { bInetVisible = Ui.Find<RadioButton>(f, "rbInternet").Visible; bPhoneChecked = Ui.Find<RadioButton>(f, "rbPhone").Checked; }),
+                Ui.Type("txtMainCustNum", "12345"), Ui.Next,
                 Ui.Do("lblPhoneInfo1", f => sPhoneInfo = Text(f, "lblPhoneInfo1")), Ui.Cancel))
             {
                 Assert.Equal(0UL, m_activation.CheckStartApp(Component, Version, "", FirstCheckNum));
             }
             Assert.False(bInetVisible);
-            Assert.False(bTestVisible);
+            Assert.True(bPhoneChecked);
             Assert.StartsWith("For activation via telephone call +49 911 123456 (Service time - 8-17).\r\n", sPhoneInfo);
+
+            m_activation.InstallTE(Component, VerNum, 60);
+            using (new Ui(Ui.Do("rbPhone", f => bTestVisible = Ui.Find<RadioButton>(f, "rbTest").Visible), Ui.Cancel))
+            {
+                m_activation.CheckStartApp(Component, Version, "", FirstCheckNum);
+            }
+            Assert.False(bTestVisible);
             // There are no German resources: the neutral texts stand in.
             Assert.Equal("de", Properties.Resources.Culture.Name);
         }
