@@ -21,7 +21,7 @@ namespace PrinoVo.Tests
             Assert.False(bTestLic);
 
             // A test licence is told as soon as the key is read, even when it is refused.
-            Assert.False(Utility.IsValidActivationKey(RefusedKey(cVerChar: Constants.coTestVersionChar), ProdId, 9999, true, out bTestLic));
+            Assert.False(Utility.IsValidActivationKey(RefusedKey(nHWAdd: 1, cVerChar: Constants.coTestVersionChar), ProdId, 9999, true, out bTestLic));
             Assert.True(bTestLic);
         }
 

@@ -73,6 +73,8 @@ namespace PrinoVo.Tests
         protected static string RefusedKey(int nProdId = ProdId, ulong nHWAdd = 0, int nVerNum = VerNum,
             int nDays = 100, char cVerChar = Constants.coRegularVersionChar)
         {
+            // Never a key that the licence check accepts.
+            Assert.True(nProdId != ProdId || nHWAdd != 0 || nVerNum < VerNum || nDays < 0, "a key to be refused changes a field");
             return new CActivKey(nProdId, Utility.GetActHWId() + nHWAdd, 1, DateTime.Now.AddDays(nDays), false,
                 nVerNum, cVerChar, 1).Encode();
         }
