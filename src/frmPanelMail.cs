@@ -40,7 +40,7 @@ namespace PrinoVo
 
 		public void DisplayPanel()
 		{
-			string sBody;
+			string sBodyFormat, sKey;
 			if (m_mainForm.ActivationMode)
 			{
 				// A registration key kept when an earlier run was cancelled after Send is the one
@@ -53,26 +53,25 @@ namespace PrinoVo
 				lblMailInfo1.Text = String.Format(GUI_TEXTs.MAILPANEL_INFO1, m_mainForm.m_OperatorMails);
 				lblMailInfo2.Text = GUI_TEXTs.MAILPANEL_INFO2;
 				txtMailDeactKey.Visible = false;
-				sBody = String.Format(GUI_TEXTs.MAILBODY, m_mainForm.m_ProductInfoName, m_mainForm.m_ProductInfoVersion,
-					m_mainForm.m_CustomerId, SystemInformation.ComputerName,
-					DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString(),
-					m_mainForm.m_RegistrationKey, m_mainForm.m_nLicencesCnt);
+				sBodyFormat = GUI_TEXTs.MAILBODY;
+				sKey = m_mainForm.m_RegistrationKey;
 			}
 			else //deactivation mode
 			{
-				string sDeactKey = Utility.InsertHyphens(Utility.CalculateDeactivationKey(m_mainForm.m_nCzechProdID));
+				sKey = Utility.InsertHyphens(Utility.CalculateDeactivationKey(m_mainForm.m_nCzechProdID));
 				lblMailInfo1.Text = String.Format(GUI_TEXTs.MAILPANEL_INFO1_DEA, m_mainForm.m_OperatorMails);
 				lblMailInfo2.Text = GUI_TEXTs.MAILPANEL_DEACTKEY;
-				txtMailDeactKey.Text = sDeactKey;
+				txtMailDeactKey.Text = sKey;
 				txtMailDeactKey.Visible = true;
-				sBody = String.Format(GUI_TEXTs.MAILBODY_DEA, m_mainForm.m_ProductInfoName, m_mainForm.m_ProductInfoVersion,
-					m_mainForm.m_CustomerId, SystemInformation.ComputerName,
-					DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString(),
-					sDeactKey, m_mainForm.m_nLicencesCnt);
+				sBodyFormat = GUI_TEXTs.MAILBODY_DEA;
 				// As by telephone: the code is shown first, then the licence is removed.
 				m_mainForm.DeleteLickeyFromregistry();
 			}
-			txtMailBody.Text = sBody;
+			// {5} is the registration key, or the deactivation code.
+			txtMailBody.Text = String.Format(sBodyFormat, m_mainForm.m_ProductInfoName, m_mainForm.m_ProductInfoVersion,
+				m_mainForm.m_CustomerId, SystemInformation.ComputerName,
+				DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString(),
+				sKey, m_mainForm.m_nLicencesCnt);
 			pnlMail.Show();
 			pnlMail.Focus();
 		}
