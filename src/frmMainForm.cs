@@ -1206,7 +1206,7 @@ namespace PrinoVo
 
 						{
 
-							m_frmPanelInet.pnlInet.Hide();
+							m_frmPanelProxy.pnlProxy.Hide();
 
 
 
@@ -1238,7 +1238,7 @@ namespace PrinoVo
 
 						{
 
-							m_frmPanelInet.pnlInet.Hide();
+							m_frmPanelProxy.pnlProxy.Hide();
 
 
 
@@ -2126,7 +2126,7 @@ namespace PrinoVo
 
 							case "OperatorsPhonenumbers":
 
-								m_OperatorsPhonenumbers = r.ReadElementString().Trim();
+								m_OperatorsPhonenumbers = r.ReadString().Trim();
 
 								break;
 
@@ -2134,7 +2134,7 @@ namespace PrinoVo
 
 							case "OperatorsWorktime":
 
-								m_OperatorsWorktime = r.ReadElementString().Trim();
+								m_OperatorsWorktime = r.ReadString().Trim();
 
 								break;
 
@@ -2142,7 +2142,7 @@ namespace PrinoVo
 
 							case "OperatorMails":
 
-								m_OperatorMails = r.ReadElementString().Trim();
+								m_OperatorMails = r.ReadString().Trim();
 
 								break;
 
@@ -2152,7 +2152,7 @@ namespace PrinoVo
 
 								// Any value other than "0" leaves the flag as it is, so a second
 								// read can clear the flags but never set them again.
-								if (r.ReadElementString().Trim() == "0")
+								if (r.ReadString().Trim() == "0")
 
 									m_bAllowInet = false;
 
@@ -2162,7 +2162,7 @@ namespace PrinoVo
 
 							case "TActiv":
 
-								if (r.ReadElementString().Trim() == "0")
+								if (r.ReadString().Trim() == "0")
 
 									m_bAllowTest = false;
 
@@ -2174,7 +2174,7 @@ namespace PrinoVo
 
 								// The language is set first and the texts are reloaded afterwards,
 								// so later text lookups use it.
-								Utility.SetAdditionalInfos("templang"+"="+r.ReadElementString().Trim());
+								Utility.SetAdditionalInfos("templang"+"="+r.ReadString().Trim());
 
 								Utility.m_Constants.InitTexts();
 

@@ -24,14 +24,14 @@ namespace PrinoVo.Tests
         }
 
         /// <summary>
-        /// The settings file, one element a line, named by SettingsFile under TORDEREL (where the
+        /// The settings file, all on one line, named by SettingsFile under TORDEREL (where the
         /// wizard looks last, also when it is opened for a release).
         /// </summary>
         private void WriteSettingsFile(string sElements)
         {
             string sPath = Path.Combine(m_sDir, "settings.xml");
-            File.WriteAllText(sPath, "<Settings>\n<OperatorsPhonenumbers>+49 911 123456</OperatorsPhonenumbers>\n"
-                + "<OperatorsWorktime>8-17</OperatorsWorktime>\n<OperatorMails>activation@example.com</OperatorMails>\n" + sElements + "</Settings>\n");
+            File.WriteAllText(sPath, "<Settings><OperatorsPhonenumbers>+49 911 123456</OperatorsPhonenumbers>"
+                + "<OperatorsWorktime>8-17</OperatorsWorktime><OperatorMails>activation@example.com</OperatorMails>" + sElements + "</Settings>");
             Registry.LocalMachine.CreateSubKey(@"Software\TORDEREL\LicenceInfos_CZ").SetValue(Constants.WINREG_SETTINGSFILE, sPath);
         }
 
@@ -49,7 +49,7 @@ namespace PrinoVo.Tests
             }
             Assert.Equal("fr", Properties.Resources.Culture.Name);
 
-            WriteSettingsFile("<IActiv>0</IActiv>\n<TActiv>0</TActiv>\n<Lang>de</Lang>\n");
+            WriteSettingsFile("<IActiv>0</IActiv><TActiv>0</TActiv><Lang>de</Lang>");
             bool bInetVisible = true, bPhoneChecked = false, bTestVisible = true;
             string sPhoneInfo = null;
             using (new Ui(
