@@ -225,7 +225,7 @@ namespace PrinoVo
 
             // Port keeps its last value when the text is empty or does not parse as an Int32, e.g.
             // "80a" or anything above 2147483647.
-            if (!nonNumberEntered && Int32.TryParse(((System.Windows.Forms.TextBox)sender).Text, out number))
+            if (Int32.TryParse(((System.Windows.Forms.TextBox)sender).Text, out number))
             {
                 m_mainForm.Port = number;
             }
@@ -246,8 +246,8 @@ namespace PrinoVo
 
         private void m_tbPort_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyDown fires before KeyPress and TextChanged, so the flag describes the key now
-            // being handled. It is reset here so one rejected key does not block later digits.
+            // KeyDown fires before KeyPress, so the flag describes the key now being handled. It is
+            // reset here so one rejected key does not block later digits.
             nonNumberEntered = false;
 
             if ((e.KeyCode < Keys.D0 || e.KeyCode > Keys.D9))

@@ -67,11 +67,13 @@ namespace PrinoVo.Tests
         [Fact]
         public void Proxy_PageSavesItsSettings_RefusesNonDigits_AndTheCallGoesThroughIt()
         {
-            // Only the proxy, the stand-in, reaches this address.
+            // Only the proxy, the stand-in, reaches this address. The port is typed after a stray 9,
+            // which Delete then takes away.
             m_activation.SetServerURL("http://activation.invalid/PrinoVoWS/ActivationWS.asmx");
             Ui.Step[] port = Array.ConvertAll(m_nPort.ToString().ToCharArray(), c => Ui.Key("m_tbPort", Keys.D0 + (c - '0'), c));
             using (Ui ui = new Ui(Ui.Steps(MainPage(), Ui.Choose("cbProxy"), Ui.Next,
-                Ui.Type("m_tbProxy", "127.0.0.1"), Ui.Type("m_tbPort", ""), Ui.Key("m_tbPort", Keys.X, 'x'), Ui.Message, port,
+                Ui.Type("m_tbProxy", "127.0.0.1"), Ui.Type("m_tbPort", ""), Ui.Key("m_tbPort", Keys.X, 'x'), Ui.Message,
+                Ui.Key("m_tbPort", Keys.D9, '9'), port, Ui.Key("m_tbPort", Keys.Delete, '\0'), Ui.Type("m_tbPort", m_nPort.ToString()),
                 Ui.Type("m_tbUser", "proxyuser"), Ui.Type("m_tbPw", "secret"), Ui.Next, Ui.Message, Ui.Cancel)))
             {
                 Assert.Equal(0UL, m_activation.CheckStartApp(Component, Version, "", FirstCheckNum));

@@ -237,7 +237,7 @@ namespace PrinoVo.Tests
 
         /// <summary>
         /// Types one key into a text box as the keyboard does: KeyDown, then KeyPress, and the
-        /// character when nothing handled it.
+        /// character when nothing handled it. A key with no character ('\0', e.g. Delete) has no KeyPress.
         /// </summary>
         public static Step Key(string sControl, Keys key, char cKey)
         {
@@ -245,6 +245,8 @@ namespace PrinoVo.Tests
             {
                 TextBox box = Find<TextBox>(f, sControl);
                 Invoke(box, "OnKeyDown", new KeyEventArgs(key));
+                if (cKey == '\0')
+                    return;
                 KeyPressEventArgs press = new KeyPressEventArgs(cKey);
                 Invoke(box, "OnKeyPress", press);
                 if (!press.Handled)
