@@ -223,9 +223,10 @@ namespace PrinoVo
         {
             int number = 0;
 
-            // Port keeps its last value when the text is empty or does not parse as an Int32, e.g.
-            // "80a" or anything above 2147483647.
-            if (Int32.TryParse(((System.Windows.Forms.TextBox)sender).Text, out number))
+            // Port keeps its last value when the text is empty or is not a port number, e.g. "80a"
+            // or anything above 65535.
+            if (Int32.TryParse(((System.Windows.Forms.TextBox)sender).Text, out number)
+                && number >= IPEndPoint.MinPort && number <= IPEndPoint.MaxPort)
             {
                 m_mainForm.Port = number;
             }

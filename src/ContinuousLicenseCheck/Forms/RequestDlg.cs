@@ -94,8 +94,9 @@ namespace PrinoVo.ContinuousLicenseCheck.Forms
 			get
 			{
 				int port = 0;
-				// Empty, non-numeric or out-of-range text leaves the port at 0.
-				int.TryParse(tbPort.Text, out port);
+				// Empty, non-numeric or out-of-range text (not 0 to 65535) leaves the port at 0.
+				if (!int.TryParse(tbPort.Text, out port) || port < System.Net.IPEndPoint.MinPort || port > System.Net.IPEndPoint.MaxPort)
+					port = 0;
 				return port;
 			}
 		}
