@@ -264,8 +264,8 @@ namespace PrinoVo
         private void m_tbPort_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Swallowing the character keeps it out of the text box, so TextChanged does not run
-            // for it.
-            if (nonNumberEntered)
+            // for it. Control characters (Enter, Ctrl+C, Ctrl+V, Ctrl+A) go on to the box.
+            if (nonNumberEntered && !Char.IsControl(e.KeyChar))
             {
                 MessageBox.Show(Resources.INVALID_NUMBERTEXT);
                 e.Handled = true; // Don't allow the character to trigger the control's default handling.
