@@ -3,10 +3,10 @@ namespace PrinoVo
     /// <summary>
     /// Parameters needed to activate a licence, with the activation result.
     /// </summary>
-    internal interface IWebServiceActivateDependency : IWebServiceC1Dependency
+    internal interface IWebServiceActivateDependency : IWebServiceProductDependency
         , IWebServiceProxyDependency
-        , IWebServiceRc1Dependency
-        , IWebServiceC2Dependency
+        , IWebServiceResultDependency
+        , IWebServiceCustomerDependency
     {
         bool IsActivated { get; set; }
 

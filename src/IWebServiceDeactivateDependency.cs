@@ -3,10 +3,10 @@ namespace PrinoVo
     /// <summary>
     /// Parameters needed to deactivate a licence, with its result.
     /// </summary>
-    internal interface IWebServiceDeactivateDependency : IWebServiceC1Dependency
+    internal interface IWebServiceDeactivateDependency : IWebServiceProductDependency
         , IWebServiceProxyDependency
-        , IWebServiceRc1Dependency
-        , IWebServiceC2Dependency
+        , IWebServiceResultDependency
+        , IWebServiceCustomerDependency
     {
         bool IsDeactivated { get; set; }
     }//end interface

@@ -27,10 +27,10 @@ namespace PrinoVo
 	/// </summary>
 	internal class frmMainForm : System.Windows.Forms.Form, 
 		PrinoVo.IWebServiceActivateDependency, 
-		PrinoVo.IWebServiceC1Dependency, 
+		PrinoVo.IWebServiceProductDependency, 
 		PrinoVo.IWebServiceProxyDependency, 
-		PrinoVo.IWebServiceRc1Dependency, 
-		PrinoVo.IWebServiceC2Dependency, 
+		PrinoVo.IWebServiceResultDependency, 
+		PrinoVo.IWebServiceCustomerDependency, 
 		PrinoVo.IWebServiceDeactivateDependency
 	{
 

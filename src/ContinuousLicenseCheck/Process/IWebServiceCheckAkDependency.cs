@@ -3,10 +3,10 @@ namespace PrinoVo
     /// <summary>
     /// Parameters of the continuous licence check's call, with its result.
     /// </summary>
-    internal interface IWebServiceCheckAkDependency : IWebServiceC1Dependency
+    internal interface IWebServiceCheckAkDependency : IWebServiceProductDependency
         , IWebServiceProxyDependency
-        , IWebServiceRc1Dependency
-        , IWebServiceC2Dependency
+        , IWebServiceResultDependency
+        , IWebServiceCustomerDependency
     {
     }//end interface
 }//end namespace

@@ -3,8 +3,8 @@ namespace PrinoVo
     /// <summary>
     /// What a new registration key is made of; the key goes to Key.
     /// </summary>
-    internal interface IWebServiceregKeyDependency : IWebServiceC1Dependency
-        , IWebServiceC2Dependency
+    internal interface IWebServiceregKeyDependency : IWebServiceProductDependency
+        , IWebServiceCustomerDependency
     {
         int VerNum { get; set; }
     }//end interface

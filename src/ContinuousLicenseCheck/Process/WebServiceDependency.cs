@@ -6,10 +6,10 @@ namespace PrinoVo.ContinuousLicenseCheck.Process
 {
     internal class WebServiceDependency : IWebServiceCheckAkDependency
         , IWebServiceProxyDependency
-        , IWebServiceRc1Dependency
-        , IWebServiceC2Dependency
+        , IWebServiceResultDependency
+        , IWebServiceCustomerDependency
         , IWebServiceActivateDependency
-        , IWebServiceC1Dependency
+        , IWebServiceProductDependency
         , IWebServiceDeactivateDependency
         , IWebServiceregKeyDependency
 

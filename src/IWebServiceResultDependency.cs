@@ -6,7 +6,7 @@ namespace PrinoVo
     /// <summary>
     /// Callbacks for failures and the service's return value.
     /// </summary>
-    internal interface IWebServiceRc1Dependency
+    internal interface IWebServiceResultDependency
     {
         void WebServiceExceptionOccured(Exception exception);
 

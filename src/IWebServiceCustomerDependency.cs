@@ -3,7 +3,7 @@ namespace PrinoVo
     /// <summary>
     /// Key and customer verification data sent with a request.
     /// </summary>
-    internal interface IWebServiceC2Dependency
+    internal interface IWebServiceCustomerDependency
     {
         string Key { get; set; }
 

@@ -3,7 +3,7 @@ namespace PrinoVo
     /// <summary>
     /// Product, licence count and whether the call is an activation.
     /// </summary>
-    internal interface IWebServiceC1Dependency
+    internal interface IWebServiceProductDependency
     {
         bool ActivationMode { get; set; }
 
