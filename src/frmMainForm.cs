@@ -310,162 +310,160 @@ namespace PrinoVo
 
         public frmMainForm(int nProductId, int nVerNum, bool bActivationMode)
         {
+            m_bActivationMode = bActivationMode;
+
+            m_nCzechProdID = nProductId;
+
+            m_nVerNum = nVerNum; //VERSNUMMER
+
+            // Must run before the options below are set up. It fills m_bAllowInet and
+            // m_bAllowTest, and a Lang element reloads the texts used for rbTest.
+            ReadSettingsFile();
+
+            Utility.GetProductInfo(m_nCzechProdID, out m_ProductInfoName, out m_ProductInfoVersion);
+
+            InitializeComponent();
+
+            m_frmPanelMain = new frmPanelMain(this);
+
+            string strTestKey;
+
+            bool bTestKeyAdded = Utility.GetTestKey(m_nCzechProdID, out strTestKey);
+
+            string strLicKey;
+
+
+            // In deactivation, the out parameter replaces bTestKeyAdded with whether the
+            // installed licence is a test licence. A test licence can then be removed only
+            // through the test option, and any other licence only through internet, phone or
+            // mail.
+            if (!bActivationMode && Utility.GetLicKey(m_nCzechProdID, out strLicKey))
             {
-                m_bActivationMode = bActivationMode;
 
-                m_nCzechProdID = nProductId;
+                Utility.IsValidActivationKey(strLicKey, m_nCzechProdID, m_nVerNum, true, out bTestKeyAdded, false);
 
-                m_nVerNum = nVerNum; //VERSNUMMER
+                m_frmPanelMain.rbMail.Enabled = !bTestKeyAdded;
 
-                // Must run before the options below are set up. It fills m_bAllowInet and
-                // m_bAllowTest, and a Lang element reloads the texts used for rbTest.
-                ReadSettingsFile();
+                m_frmPanelMain.rbPhone.Enabled = !bTestKeyAdded;
 
-                Utility.GetProductInfo(m_nCzechProdID, out m_ProductInfoName, out m_ProductInfoVersion);
-
-                InitializeComponent();
-
-                m_frmPanelMain = new frmPanelMain(this);
-
-                string strTestKey;
-
-                bool bTestKeyAdded = Utility.GetTestKey(m_nCzechProdID, out strTestKey);
-
-                string strLicKey;
-
-
-                // In deactivation, the out parameter replaces bTestKeyAdded with whether the
-                // installed licence is a test licence. A test licence can then be removed only
-                // through the test option, and any other licence only through internet, phone or
-                // mail.
-                if (!bActivationMode && Utility.GetLicKey(m_nCzechProdID, out strLicKey))
-                {
-
-                    Utility.IsValidActivationKey(strLicKey, m_nCzechProdID, m_nVerNum, true, out bTestKeyAdded, false);
-
-                    m_frmPanelMain.rbMail.Enabled = !bTestKeyAdded;
-
-                    m_frmPanelMain.rbPhone.Enabled = !bTestKeyAdded;
-
-                    m_frmPanelMain.rbInternet.Enabled = !bTestKeyAdded;
-
-                }
-
-                m_frmPanelMain.rbTest.Enabled = bTestKeyAdded;
-
-                m_frmPanelMain.rbTest.Checked = bTestKeyAdded;
-
-                m_frmPanelMain.rbInternet.Visible = m_bAllowInet;
-                m_frmPanelMain.rbTest.Visible = m_bAllowTest;
-
-                if (!bTestKeyAdded)
-                {
-
-                    m_frmPanelMain.rbInternet.Checked = m_bAllowInet;
-
-                    m_frmPanelMain.rbPhone.Checked = !m_bAllowInet;
-
-                }
-
-                // Stays 0 when there is no test key, which hides the test option below.
-                int nTestDays = 0;
-
-                if (bTestKeyAdded)
-                {
-
-                    CTestKey enTestKey = new CTestKey();
-
-                    enTestKey.Decode(strTestKey);
-
-                    nTestDays = enTestKey.TestDays;
-
-                }
-
-                // With no test days left, the test option is hidden and internet becomes the
-                // default choice, or telephone where internet is switched off.
-                if (nTestDays <= 0)
-                {
-
-                    m_frmPanelMain.rbTest.Visible = false;
-
-                    m_frmPanelMain.rbInternet.Checked = m_bAllowInet;
-
-                    m_frmPanelMain.rbPhone.Checked = !m_bAllowInet;
-
-                }
-                m_frmPanelMain.rbTest.Text = String.Format(Constants.GUI_TEXTs.TESTACTIVATION_PERIOD, nTestDays);
-
-                this.Controls.Add(m_frmPanelMain.pnlMain);
-
-
-                m_frmPanelInet = new frmPanelInet(this);
-
-                this.Controls.Add(m_frmPanelInet.pnlInet);
-
-
-
-                m_frmPanelProxy = new frmPanelProxy(this);
-
-                this.Controls.Add(m_frmPanelProxy.pnlProxy);
-
-
-
-                m_frmPanelMail = new frmPanelMail(this);
-
-                this.Controls.Add(m_frmPanelMail.pnlMail);
-
-
-
-                m_frmPanelPhone = new frmPanelPhone(this);
-
-                this.Controls.Add(m_frmPanelPhone.pnlPhone);
-
-
-
-                m_frmPanelActivation = new frmPanelActivation(this);
-
-                this.Controls.Add(m_frmPanelActivation.pnlActivation);
-
-
-
-                m_frmPanelFinish = new frmPanelFinish(this);
-
-                this.Controls.Add(m_frmPanelFinish.pnlFinish);
-
-
-
-                m_frmPanelConfirm = new frmPanelConfirm(this);
-
-                this.Controls.Add(m_frmPanelConfirm.pnlConfirm);
-
-                // All panels share one rectangle to the right of the picture box, starting at its
-                // top. Only the main panel starts visible, and navigation swaps them with Hide and
-                // DisplayPanel or Show.
-                int nX = pictureBox1.Top;
-                m_frmPanelMain.pnlMain.SetBounds(112, nX, 432, 264);
-                m_frmPanelInet.pnlInet.SetBounds(112, nX, 432, 264);
-                m_frmPanelProxy.pnlProxy.SetBounds(112, nX, 432, 264);
-                m_frmPanelMail.pnlMail.SetBounds(112, nX, 432, 264);
-                m_frmPanelPhone.pnlPhone.SetBounds(112, nX, 432, 264);
-                m_frmPanelActivation.pnlActivation.SetBounds(112, nX, 432, 264);
-                m_frmPanelFinish.pnlFinish.SetBounds(112, nX, 432, 264);
-                m_frmPanelConfirm.pnlConfirm.SetBounds(112, nX, 432, 264);
-
-                m_frmPanelInet.pnlInet.Hide();
-
-                m_frmPanelProxy.pnlProxy.Hide();
-
-                m_frmPanelMail.pnlMail.Hide();
-
-                m_frmPanelPhone.pnlPhone.Hide();
-
-                m_frmPanelActivation.pnlActivation.Hide();
-
-                m_frmPanelFinish.pnlFinish.Hide();
-
-                m_frmPanelConfirm.pnlConfirm.Hide();
+                m_frmPanelMain.rbInternet.Enabled = !bTestKeyAdded;
 
             }
+
+            m_frmPanelMain.rbTest.Enabled = bTestKeyAdded;
+
+            m_frmPanelMain.rbTest.Checked = bTestKeyAdded;
+
+            m_frmPanelMain.rbInternet.Visible = m_bAllowInet;
+            m_frmPanelMain.rbTest.Visible = m_bAllowTest;
+
+            if (!bTestKeyAdded)
+            {
+
+                m_frmPanelMain.rbInternet.Checked = m_bAllowInet;
+
+                m_frmPanelMain.rbPhone.Checked = !m_bAllowInet;
+
+            }
+
+            // Stays 0 when there is no test key, which hides the test option below.
+            int nTestDays = 0;
+
+            if (bTestKeyAdded)
+            {
+
+                CTestKey enTestKey = new CTestKey();
+
+                enTestKey.Decode(strTestKey);
+
+                nTestDays = enTestKey.TestDays;
+
+            }
+
+            // With no test days left, the test option is hidden and internet becomes the
+            // default choice, or telephone where internet is switched off.
+            if (nTestDays <= 0)
+            {
+
+                m_frmPanelMain.rbTest.Visible = false;
+
+                m_frmPanelMain.rbInternet.Checked = m_bAllowInet;
+
+                m_frmPanelMain.rbPhone.Checked = !m_bAllowInet;
+
+            }
+            m_frmPanelMain.rbTest.Text = String.Format(Constants.GUI_TEXTs.TESTACTIVATION_PERIOD, nTestDays);
+
+            this.Controls.Add(m_frmPanelMain.pnlMain);
+
+
+            m_frmPanelInet = new frmPanelInet(this);
+
+            this.Controls.Add(m_frmPanelInet.pnlInet);
+
+
+
+            m_frmPanelProxy = new frmPanelProxy(this);
+
+            this.Controls.Add(m_frmPanelProxy.pnlProxy);
+
+
+
+            m_frmPanelMail = new frmPanelMail(this);
+
+            this.Controls.Add(m_frmPanelMail.pnlMail);
+
+
+
+            m_frmPanelPhone = new frmPanelPhone(this);
+
+            this.Controls.Add(m_frmPanelPhone.pnlPhone);
+
+
+
+            m_frmPanelActivation = new frmPanelActivation(this);
+
+            this.Controls.Add(m_frmPanelActivation.pnlActivation);
+
+
+
+            m_frmPanelFinish = new frmPanelFinish(this);
+
+            this.Controls.Add(m_frmPanelFinish.pnlFinish);
+
+
+
+            m_frmPanelConfirm = new frmPanelConfirm(this);
+
+            this.Controls.Add(m_frmPanelConfirm.pnlConfirm);
+
+            // All panels share one rectangle to the right of the picture box, starting at its
+            // top. Only the main panel starts visible, and navigation swaps them with Hide and
+            // DisplayPanel or Show.
+            int nX = pictureBox1.Top;
+            m_frmPanelMain.pnlMain.SetBounds(112, nX, 432, 264);
+            m_frmPanelInet.pnlInet.SetBounds(112, nX, 432, 264);
+            m_frmPanelProxy.pnlProxy.SetBounds(112, nX, 432, 264);
+            m_frmPanelMail.pnlMail.SetBounds(112, nX, 432, 264);
+            m_frmPanelPhone.pnlPhone.SetBounds(112, nX, 432, 264);
+            m_frmPanelActivation.pnlActivation.SetBounds(112, nX, 432, 264);
+            m_frmPanelFinish.pnlFinish.SetBounds(112, nX, 432, 264);
+            m_frmPanelConfirm.pnlConfirm.SetBounds(112, nX, 432, 264);
+
+            m_frmPanelInet.pnlInet.Hide();
+
+            m_frmPanelProxy.pnlProxy.Hide();
+
+            m_frmPanelMail.pnlMail.Hide();
+
+            m_frmPanelPhone.pnlPhone.Hide();
+
+            m_frmPanelActivation.pnlActivation.Hide();
+
+            m_frmPanelFinish.pnlFinish.Hide();
+
+            m_frmPanelConfirm.pnlConfirm.Hide();
+
         }
 
 		/// <summary>
@@ -1731,48 +1729,46 @@ namespace PrinoVo
 
 		private void frmMainForm_Load(object sender, System.EventArgs e)
 
-		{{
+		{
+
+            // Read again here, so a language set in the settings applies to the caption and
+            // button texts below. These texts replace the ones set by the designer.
+            ReadSettingsFile();
+
+
+
+            if (ActivationMode)
 
             {
-                // Read again here, so a language set in the settings applies to the caption and
-                // button texts below. These texts replace the ones set by the designer.
-                ReadSettingsFile();
 
+                this.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_CAPTION, m_ProductInfoName, m_ProductInfoVersion);
 
+                lblHead1.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_HEAD1, m_ProductInfoName);
 
-                if (ActivationMode)
+                lblHead2.Text = Constants.GUI_TEXTs.MAINFORM_HEAD2;
 
-                {
-
-                    this.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_CAPTION, m_ProductInfoName, m_ProductInfoVersion);
-
-                    lblHead1.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_HEAD1, m_ProductInfoName);
-
-                    lblHead2.Text = Constants.GUI_TEXTs.MAINFORM_HEAD2;
-
-                }
-
-                else
-
-                {
-
-                    this.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_CAPTION_DEA, m_ProductInfoName, m_ProductInfoVersion);
-
-                    lblHead1.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_HEAD1_DEA, m_ProductInfoName);
-
-                    lblHead2.Text = Constants.GUI_TEXTs.MAINFORM_HEAD2_DEA;
-
-                }
-
-
-
-                BtNext.Text = Constants.GUI_TEXTs.BTN_FWD;
-
-                BtBack.Text = Constants.GUI_TEXTs.BTN_BCK;
-
-                BtClose.Text = Constants.GUI_TEXTs.BTN_CNC;
             }
-		}}
+
+            else
+
+            {
+
+                this.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_CAPTION_DEA, m_ProductInfoName, m_ProductInfoVersion);
+
+                lblHead1.Text = String.Format(Constants.GUI_TEXTs.MAINFORM_HEAD1_DEA, m_ProductInfoName);
+
+                lblHead2.Text = Constants.GUI_TEXTs.MAINFORM_HEAD2_DEA;
+
+            }
+
+
+
+            BtNext.Text = Constants.GUI_TEXTs.BTN_FWD;
+
+            BtBack.Text = Constants.GUI_TEXTs.BTN_BCK;
+
+            BtClose.Text = Constants.GUI_TEXTs.BTN_CNC;
+		}
 
 		/// <summary>
 		/// Runs on every Next from the main page, so each pass builds a new key with the current
@@ -2211,7 +2207,7 @@ namespace PrinoVo
 
 		private void WriteMailRegKeyToRegistry()
 
-		{{
+		{
 
 			if (ActivationMode && m_bWriteMailRegKeyToRegistry) 
 
@@ -2220,7 +2216,7 @@ namespace PrinoVo
 				Utility.WriteMailRegKey(m_nCzechProdID, m_RegistrationKey);
 
 			}
-		}}
+		}
 
 
 
