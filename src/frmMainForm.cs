@@ -440,15 +440,15 @@ namespace PrinoVo
             // All panels share one rectangle to the right of the picture box, starting at its
             // top. Only the main panel starts visible, and navigation swaps them with Hide and
             // DisplayPanel or Show.
-            int nX = pictureBox1.Top;
-            m_frmPanelMain.pnlMain.SetBounds(112, nX, 432, 264);
-            m_frmPanelInet.pnlInet.SetBounds(112, nX, 432, 264);
-            m_frmPanelProxy.pnlProxy.SetBounds(112, nX, 432, 264);
-            m_frmPanelMail.pnlMail.SetBounds(112, nX, 432, 264);
-            m_frmPanelPhone.pnlPhone.SetBounds(112, nX, 432, 264);
-            m_frmPanelActivation.pnlActivation.SetBounds(112, nX, 432, 264);
-            m_frmPanelFinish.pnlFinish.SetBounds(112, nX, 432, 264);
-            m_frmPanelConfirm.pnlConfirm.SetBounds(112, nX, 432, 264);
+            int nTop = pictureBox1.Top;
+            m_frmPanelMain.pnlMain.SetBounds(112, nTop, 432, 264);
+            m_frmPanelInet.pnlInet.SetBounds(112, nTop, 432, 264);
+            m_frmPanelProxy.pnlProxy.SetBounds(112, nTop, 432, 264);
+            m_frmPanelMail.pnlMail.SetBounds(112, nTop, 432, 264);
+            m_frmPanelPhone.pnlPhone.SetBounds(112, nTop, 432, 264);
+            m_frmPanelActivation.pnlActivation.SetBounds(112, nTop, 432, 264);
+            m_frmPanelFinish.pnlFinish.SetBounds(112, nTop, 432, 264);
+            m_frmPanelConfirm.pnlConfirm.SetBounds(112, nTop, 432, 264);
 
             m_frmPanelInet.pnlInet.Hide();
 
