@@ -164,21 +164,21 @@ namespace PrinoVo
 
 		private void btnFinSave_Click(object sender, System.EventArgs e)
 		{
-			string thisText;
+			string sSaveAsName;
             if (!m_mainForm.ActivationMode)
             {
-                thisText = GUI_TEXTs.SAVE_AS_NAME_DEA;
+                sSaveAsName = GUI_TEXTs.SAVE_AS_NAME_DEA;
             }
             else
             {
-                thisText = GUI_TEXTs.SAVE_AS_NAME;
+                sSaveAsName = GUI_TEXTs.SAVE_AS_NAME;
             }
 			// The finally block restores the arrow cursor even when saving throws, and the
 			// exception still propagates.
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-                Utility.SaveDialogTXT(m_mainForm.m_ProductInfoName + thisText, txtFinActivation.Text);
+                Utility.SaveDialogTXT(m_mainForm.m_ProductInfoName + sSaveAsName, txtFinActivation.Text);
 			}
 			finally
 			{
@@ -202,15 +202,14 @@ namespace PrinoVo
 		{	
 			// The summary is rebuilt on every display, so its timestamp is the moment the panel is
 			// shown.
-			string txtActivation = GetActivationText();
-			txtFinActivation.Text	= txtActivation;
+			txtFinActivation.Text	= GetActivationText();
 
 			pnlFinish.Show();
 			pnlFinish.Focus();
-            string m_sProdVersionDate;
+            string sMailRegKey;
             // The mail registration key is deleted only when GetMailRegKey reports it, and only
             // after the summary is shown.
-            if (Utility.GetMailRegKey(m_mainForm.m_nCzechProdID, out m_sProdVersionDate))
+            if (Utility.GetMailRegKey(m_mainForm.m_nCzechProdID, out sMailRegKey))
             {
                 Utility.DeleteMailRegKey(m_mainForm.m_nCzechProdID);
             }            
