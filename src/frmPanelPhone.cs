@@ -59,12 +59,10 @@ namespace PrinoVo
 				// Clears the designer text, which tells the user to expect an activation key and
 				// does not apply to deactivation.
 				lblPhoneActivKey.Text = "";
-				String s;
 
 				// The deactivation key comes from the product ID alone, and it is shown with
 				// hyphens while the activation key is shown as stored.
-				s = Utility.CalculateDeactivationKey(m_mainForm.m_nCzechProdID);
-				txtPhoneRegKey.Text = Utility.InsertHyphens(s);
+				txtPhoneRegKey.Text = Utility.InsertHyphens(Utility.CalculateDeactivationKey(m_mainForm.m_nCzechProdID));
 
 				// Every call in deactivation mode removes the stored licence, so the key is
 				// computed and shown first.
