@@ -168,9 +168,9 @@ namespace PrinoVo.ContinuousLicenseCheck.Forms
 			nonNumberEntered = false;
 
 			//Allow '0' - '9'
-			if (((int)e.KeyCode < (int)Keys.NumPad0) || ((int)e.KeyCode > (int)Keys.NumPad9))
+			if ((e.KeyCode < Keys.NumPad0) || (e.KeyCode > Keys.NumPad9))
 			{
-				if (((int)e.KeyCode < (int)Keys.D0) || ((int)e.KeyCode > (int)Keys.D9))
+				if ((e.KeyCode < Keys.D0) || (e.KeyCode > Keys.D9))
 				{
 					//allow Back
 					if (e.KeyCode != Keys.Back)
