@@ -34,7 +34,6 @@ namespace PrinoVo
             try
             {
                 string tsSubKeyPath, tsValue;
-                System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
                 int k = 0;
                 // Builds the key that holds the language settings, for example
                 // "Software\DATEVeG\Components\LINT0000\Versions\1.0\AdditionalInfos\LanguageSettings".
