@@ -4,6 +4,10 @@ using PrinoVo.PrinoVoWS;
 
 namespace PrinoVo.ContinuousLicenseCheck.Process
 {
+    /// <summary>
+    /// Shared parameter object for all web service calls; proxy values are persisted to user
+    /// settings on every set.
+    /// </summary>
     internal class WebServiceDependency : IWebServiceCheckAkDependency
         , IWebServiceProxyDependency
         , IWebServiceResultDependency
@@ -80,10 +84,6 @@ namespace PrinoVo.ContinuousLicenseCheck.Process
         public bool IsActivated { get; set; }
         public int VerNum { get; set; }
 
-        /// <summary>
-        /// Shared parameter object for all web service calls; proxy values are persisted to user
-        /// settings on every set.
-        /// </summary>
         public void WebServiceExceptionOccured(Exception exception)
         {
             Utility.Trace("WebServiceDependency.WebServiceExceptionOccured: " + exception.Message);
