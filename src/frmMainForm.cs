@@ -2036,7 +2036,6 @@ namespace PrinoVo
 
             String strWinRegKey = null;
 
-            string strValue = Constants.WINREG_LICPARAMFILE;
             for (int i = 0; i < 5 && (strXML == null || strXML == ""); i++)
             {
 
@@ -2070,7 +2069,7 @@ namespace PrinoVo
                             strWinRegKey = Constants.WINREGPATH_LICADDITIONALINFOS;
                             break;
                     }
-                    strXML = Utility.ReadStringFromWinReg(strWinRegKey, strValue);
+                    strXML = Utility.ReadStringFromWinReg(strWinRegKey, Constants.WINREG_LICPARAMFILE);
 
                 }
 
