@@ -287,7 +287,7 @@ namespace PrinoVo
 
                         iLicNum = lickeyOld.LicenceNum;
                         iVerNum = lickeyOld.VerNum;
-                        cVerChar = 'O';
+                        cVerChar = Constants.coOldVersionChar;
                         sExpireDate = lickeyOld.LicenceDate.ToString("dd.MM.yyyy");
                         return true;
                     }
