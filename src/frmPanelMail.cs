@@ -210,8 +210,8 @@ namespace PrinoVo
 
 		private void btnMailSave_Click(object sender, System.EventArgs e)
 		{
-			string thisText = m_mainForm.ActivationMode ? GUI_TEXTs.SAVE_AS_NAME : GUI_TEXTs.SAVE_AS_NAME_DEA;
-			Utility.SaveDialogTXT(m_mainForm.m_ProductInfoName + thisText, txtMailBody.Text);
+			string sSaveAsName = m_mainForm.ActivationMode ? GUI_TEXTs.SAVE_AS_NAME : GUI_TEXTs.SAVE_AS_NAME_DEA;
+			Utility.SaveDialogTXT(m_mainForm.m_ProductInfoName + sSaveAsName, txtMailBody.Text);
 		}
 	}
 }
