@@ -96,11 +96,9 @@ namespace PrinoVo
 
             //Überschriften und allgemeine Texte
 
-            GUI_TEXTs.MAINFORM_CAPTION = Utility.SetCrLf(Properties.Resources.MAINFORM_CAPTION);
             // From here on, every text is passed through Utility.SetCrLf before it is stored. A
             // new text needs both a resource entry and a line in this list, or it keeps its
             // English default.
-            GUI_TEXTs.MAINFORM_HEAD1 = Utility.SetCrLf(Properties.Resources.MAINFORM_HEAD1);
             GUI_TEXTs.MAINFORM_CAPTION = Utility.SetCrLf(Properties.Resources.MAINFORM_CAPTION);
             GUI_TEXTs.MAINFORM_CAPTION_DEA = Utility.SetCrLf(Properties.Resources.MAINFORM_CAPTION_DEA);
             GUI_TEXTs.MAINFORM_HEAD1 = Utility.SetCrLf(Properties.Resources.MAINFORM_HEAD1);
