@@ -2169,7 +2169,7 @@ namespace PrinoVo
 
 								// The language is set first and the texts are reloaded afterwards,
 								// so later text lookups use it.
-								Utility.SetAdditionalInfos("templang"+"="+r.ReadString().Trim());
+								Utility.SetAdditionalInfos("templang=" + r.ReadString().Trim());
 
 								Utility.m_Constants.InitTexts();
 
