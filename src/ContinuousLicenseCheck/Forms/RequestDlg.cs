@@ -183,7 +183,7 @@ namespace PrinoVo.ContinuousLicenseCheck.Forms
 
 		private void tbPort_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (nonNumberEntered == true && !Char.IsControl(e.KeyChar))
+			if (nonNumberEntered && !Char.IsControl(e.KeyChar))
 			{
 				// Stop the character from being entered into the control since it is not a digit.
 				// Control characters (Enter, Ctrl+C, Ctrl+V, Ctrl+A) go on to the box.
