@@ -776,9 +776,6 @@ namespace PrinoVo
 
 
 
-					string strLicKey;
-                    Utility.GetLicKey(m_nCzechProdID, out strLicKey);
-
 					// If the input check fails, nothing changes and the wizard stays on the main
 					// page.
 					if (m_frmPanelMain.CheckInput(bTestMode, (nRbCheck == 1)))
